@@ -10,9 +10,13 @@ Plugin plugin = new();
 plugin.SendMessage("Awake");
 
 PlayerData.Instance = new();
+List<(string, int)> costs = [];
 foreach (string arg in args)
-    PlayerData.Instance.resources[arg] = int.Parse(arg.Split(':')[1]);
-List<(string, int)> costs = [.. args.Select(arg => (arg, int.Parse(arg.Split(':')[0])))];
+{
+    string[] cost = arg.Split(':');
+    PlayerData.Instance.resources[arg] = int.Parse(cost[1]);
+    costs.Add((arg, int.Parse(cost[0])));
+}
 
 UnlockActionParams data = new();
 new GearUpgradeUI().HasUnlockAction(ref data);
